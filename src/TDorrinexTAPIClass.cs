@@ -32,5 +32,7 @@ namespace APHONELib
         public virtual extern void StartOptionDlg([MarshalAs(UnmanagedType.BStr), In] string bstrIniFile);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(8)]
         public virtual extern void CloseMonitor();
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern event ITDorrinexTAPIEvents_EventEventHandler Event;
     }
 }

@@ -37,5 +37,7 @@ namespace APHONELib
         public virtual extern int LoadConfiguration([MarshalAs(UnmanagedType.IDispatch), In] object TapiConfig);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(10)]
         public virtual extern int StoreConfiguration([MarshalAs(UnmanagedType.IDispatch), In] object TapiConfig);
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern event ITTapiComServerEvents_EventEventHandler Event;
     }
 }
