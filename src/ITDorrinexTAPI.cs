@@ -8,7 +8,7 @@ namespace APHONELib
     /// This is a dual interface called through its vtable, so declaration order fixes each slot and
     /// reordering members calls the wrong method.
     /// </summary>
-    [ComImport, Guid("6ADC8989-AADA-491A-9971-B3E173E77751"), TypeLibType((short) 0x1040)]
+    [ComImport, Guid("6ADC8989-AADA-491A-9971-B3E173E77751"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ITDorrinexTAPI
     {
         /// <summary>

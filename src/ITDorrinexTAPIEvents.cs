@@ -8,7 +8,7 @@ namespace APHONELib
     /// This is a dispatch-only source interface, so the component reaches Event by DispId 1 and
     /// that id must stay.
     /// </summary>
-    [ComImport, TypeLibType((short) 0x1000), Guid("5886F344-E680-47B8-8482-B545B5811016"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable), Guid("5886F344-E680-47B8-8482-B545B5811016"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface ITDorrinexTAPIEvents
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]

@@ -8,7 +8,7 @@ namespace APHONELib
     /// This formatter interface has no Initialize step, unlike ITTPhoneNo2, and each result BSTR
     /// arrives as a new managed string.
     /// </summary>
-    [ComImport, Guid("E96491A3-B2E1-4ACA-B491-65C8D0EA7EFD"), TypeLibType((short) 0x1040)]
+    [ComImport, Guid("E96491A3-B2E1-4ACA-B491-65C8D0EA7EFD"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ITTPhoneNo
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]

@@ -8,7 +8,7 @@ namespace APHONELib
     /// This keeps GetCanonical and GetInternalFormat in the same slots as ITTPhoneNo and adds
     /// Initialize, which takes an ini file name.
     /// </summary>
-    [ComImport, Guid("13BE6D2C-3C2C-46DC-BF68-63C576BAAA5C"), TypeLibType((short) 0x1040)]
+    [ComImport, Guid("13BE6D2C-3C2C-46DC-BF68-63C576BAAA5C"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ITTPhoneNo2
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]

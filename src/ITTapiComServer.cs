@@ -8,7 +8,7 @@ namespace APHONELib
     /// Calls go through vtable slots, so member order must follow the component's interface;
     /// DispIds matter only for late binding.
     /// </summary>
-    [ComImport, TypeLibType((short) 0x1040), Guid("088E50C0-5CEB-44C2-AC77-281D6A8CA82E")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("088E50C0-5CEB-44C2-AC77-281D6A8CA82E")]
     public interface ITTapiComServer
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]

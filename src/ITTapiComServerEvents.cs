@@ -8,7 +8,7 @@ namespace APHONELib
     /// This is a dispatch-only source interface, so the server reaches Event by DispId 1 and that
     /// id must stay.
     /// </summary>
-    [ComImport, TypeLibType((short) 0x1000), Guid("2E257F06-41FB-430A-8BF9-F343641924CB"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable), Guid("2E257F06-41FB-430A-8BF9-F343641924CB"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface ITTapiComServerEvents
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]

@@ -8,7 +8,7 @@ namespace APHONELib
     /// The source interface list is separated by nulls and ends in a double null, so add further
     /// interfaces before that terminator.
     /// </summary>
-    [ComImport, Guid("228E76D6-9ACF-4D9D-A21F-51B1A3133400"), ClassInterface((short) 0), TypeLibType((short) 2), ComSourceInterfaces("APHONELib.ITDorrinexTAPIEvents\0\0")]
+    [ComImport, Guid("228E76D6-9ACF-4D9D-A21F-51B1A3133400"), ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate), ComSourceInterfaces("APHONELib.ITDorrinexTAPIEvents\0\0")]
     public class TDorrinexTAPIClass : ITDorrinexTAPI, TDorrinexTAPI, ITDorrinexTAPIEvents_Event
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace APHONELib
     /// <summary>
     /// No source interface is declared, so this class raises no events to managed code.
     /// </summary>
-    [ComImport, TypeLibType((short) 2), Guid("3AB35969-A8AF-446E-89E4-B4A85B03617E"), ClassInterface((short) 0)]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("3AB35969-A8AF-446E-89E4-B4A85B03617E"), ClassInterface(ClassInterfaceType.None)]
     public class TTPhoneNo2Class : ITTPhoneNo2, TTPhoneNo2
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]

@@ -8,7 +8,7 @@ namespace APHONELib
     /// This class has no Initialize and no events, and each call turns the returned BSTR into a
     /// managed string.
     /// </summary>
-    [Guid("A44D7992-4EF7-436A-9083-4481164033CE"), TypeLibType((short) 2), ClassInterface((short) 0), ComImport]
+    [Guid("A44D7992-4EF7-436A-9083-4481164033CE"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None), ComImport]
     public class TTPhoneNoClass : ITTPhoneNo, TTPhoneNo
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]

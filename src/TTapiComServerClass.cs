@@ -8,7 +8,7 @@ namespace APHONELib
     /// The source interface list is separated by nulls and ends in a double null, so add further
     /// interfaces before that terminator.
     /// </summary>
-    [ComImport, TypeLibType((short) 2), Guid("00068520-B853-4243-8B3A-D10ECAE7FFB7"), ClassInterface((short) 0), ComSourceInterfaces("APHONELib.ITTapiComServerEvents\0\0")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("00068520-B853-4243-8B3A-D10ECAE7FFB7"), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("APHONELib.ITTapiComServerEvents\0\0")]
     public class TTapiComServerClass : ITTapiComServer, TTapiComServer, ITTapiComServerEvents_Event
     {
         /// <summary>
