@@ -17,7 +17,7 @@ namespace APHONELib
         [return: MarshalAs(UnmanagedType.BStr)]
         public virtual extern string GetInternalFormat([MarshalAs(UnmanagedType.BStr), In] string bstrNumber);
         /// <summary>
-        /// Initialize takes the ini file name, and it is the only member here that ITTPhoneNoClass
+        /// Initialize takes the ini file name, and it is the only member here that TTPhoneNoClass
         /// lacks.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(3)]
