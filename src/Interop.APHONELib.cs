@@ -16,12 +16,9 @@ namespace APHONELib
         private IConnectionPoint m_ConnectionPoint;
         private void Init()
         {
-            IConnectionPoint connectionPoint = null;
-            const string iidString = "2E257F06-41FB-430A-8BF9-F343641924CB";
-            Guid guid = new Guid(iidString);
+            Guid guid = new Guid("2E257F06-41FB-430A-8BF9-F343641924CB");
             // The IID selects the outgoing event interface within the container.
-            m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-            m_ConnectionPoint = connectionPoint;
+            m_ConnectionPointContainer.FindConnectionPoint(ref guid, out m_ConnectionPoint);
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -41,11 +38,9 @@ namespace APHONELib
                     Init();
                 }
                 ITTapiComServerEvents_SinkHelper eventSinkHelper = new ITTapiComServerEvents_SinkHelper();
-                int cookie = 0;
                 // Advise runs before the helper is stored; if it throws, nothing is recorded and
                 // finally still releases the lock.
-                m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-                eventSinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
                 eventSinkHelper.m_EventDelegate = eventHandler;
                 m_aEventSinkHelpers.Add(eventSinkHelper);
             }
@@ -130,11 +125,8 @@ namespace APHONELib
 
         private void Init()
         {
-            IConnectionPoint connectionPoint = null;
-            const string iidString = "5886F344-E680-47B8-8482-B545B5811016";
-            Guid guid = new Guid(iidString);
-            m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-            m_ConnectionPoint = connectionPoint;
+            Guid guid = new Guid("5886F344-E680-47B8-8482-B545B5811016");
+            m_ConnectionPointContainer.FindConnectionPoint(ref guid, out m_ConnectionPoint);
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -150,9 +142,7 @@ namespace APHONELib
                     Init();
                 }
                 ITDorrinexTAPIEvents_SinkHelper sinkHelper = new ITDorrinexTAPIEvents_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_EventDelegate = eventHandler;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
